@@ -286,8 +286,8 @@ public class actionManager : Dice
         CATnum = 5; //adjective
         NODEnum = 5;
         IDPathNum = D5roll;
-        aj = thisWord;
         TextUpdate(); 
+        aj = thisWord;
 
     }
 
@@ -633,7 +633,7 @@ public class actionManager : Dice
 
     public void clickEXIT()
     {
-
+        Application.Quit();
     }
 
     /// <summary>
