@@ -29,14 +29,21 @@ public class GameTests
 
     private string Dialog => scene.game.Dialog.text;
 
-    // From the start to the first press in play with the baby.
-    private void StartPlay()
+    // From the start through the welcome to the choice of character.
+    private void ToCharacterChoice()
     {
         for (int line = 0; line < 8; line++)
         {
             Run("clickNEXT");
         }
-        Run("wait 1", "clickY", "AHclick1");
+        Run("wait 1", "clickY");
+    }
+
+    // From the start to the first press in play with the baby.
+    private void StartPlay()
+    {
+        ToCharacterChoice();
+        Run("AHclick1");
     }
 
     // From the start through a stabbing round to the play-again question.
@@ -71,11 +78,7 @@ public class GameTests
     [Fact]
     public void ChosenCharacterPlaysAndThreePressesOnOneBarStab()
     {
-        for (int line = 0; line < 8; line++)
-        {
-            Run("clickNEXT");
-        }
-        Run("wait 1", "clickY");
+        ToCharacterChoice();
         Assert.Contains("Choose a human", Dialog);
         Assert.True(scene.Active("AH1") && scene.Active("AH2") && scene.Active("AH3"));
 
