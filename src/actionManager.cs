@@ -1217,11 +1217,19 @@ public class actionManager : Dice
 
     public void resetPowerbars()
     {
-        // Clears only the first killNum miss segments.
+        // Clears the first killNum miss segments and every hit segment.
         for (int i = 0; i < killNum; i++)
         {
 
             redPowerup[i].SetActive(false);
+        }
+
+        for (int i = 0; i < greenPowerup1.Length; i++)
+        {
+
+            greenPowerup1[i].SetActive(false);
+            greenPowerup2[i].SetActive(false);
+            greenPowerup3[i].SetActive(false);
         }
 
     }

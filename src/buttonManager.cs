@@ -22,8 +22,10 @@ public class buttonManager : ruleManager
     public int thisCount;
 
     //use this to loadup the values of variables you want to use later.
-    public void Start()
+    public override void Start()
     {
+        base.Start();
+
         //find name of the GameObject and put it into a string for later
 
         thisName = buttonImage.transform.name; //this uses the transform component of the gameobject to find its name

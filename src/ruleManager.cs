@@ -14,7 +14,7 @@ public class ruleManager : MonoBehaviour
     public buttonManager BM; //defines this script access as BM
 
     // Start is called before the first frame update
-    void Start()
+    public virtual void Start()
     {
 
         // GetComponent returns null when the GameObject has no buttonManager.

@@ -128,6 +128,7 @@ public class GameTests
         Assert.Equal("Welcome, traveller.", Dialog);
         Assert.Equal(0, scene.game.cONE + scene.game.moveCount + scene.game.miss);
         Assert.False(scene.Active("redPowerup0") || scene.Active("NetDeadUI"));
+        Assert.False(scene.Active("greenPowerup10") || scene.Active("greenPowerup12"));
     }
 
     [Fact]
@@ -187,6 +188,7 @@ public class GameTests
     public void RulesSetTheWindowAndAnswerKeys()
     {
         Assert.Same(scene.buttons, scene.rules.BM);
+        Assert.Same(scene.buttons, scene.buttons.BM);
         Assert.Contains("Screen.SetResolution 1280x800 windowed", console.ToString());
         Run("key W");
         Assert.Contains("Application.OpenURL http://warningpage.example/warning.html", console.ToString());
