@@ -1262,47 +1262,47 @@ public class actionManager : Dice
         // Twelve figures at 0.1-second steps, one more wait, then a final figure chosen by
         // TimAction and a second TextUpdate, about 1.3 seconds in all; NEXT reappears only at the
         // end, since the results step hid it.
-        float i = .1f;
+        float stepTime = .1f;
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "456,982,104";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "1,984,800,858";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "2,012,005,082 ";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "3,674,411,301";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "4,119,760,112";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "5,676,009,004";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "6,800,008,135";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "7,976,098,900 ";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "8,676,009,004 ";
 
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "9,759,548,076 ";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "11,811,791,951";
 
-        yield return new WaitForSeconds(i);
+        yield return new WaitForSeconds(stepTime);
         numText.text = "7,976,098,900 ";
 
 
-        yield return new WaitForSeconds(.1f);
+        yield return new WaitForSeconds(stepTime);
 
         // Only these six TimAction values replace the figure; any other value leaves the last
         // counted figure shown.
