@@ -1,5 +1,5 @@
-// The seven jobs, run through the example's scene as a user would type them, and the rules of
-// tally and the results steps that they rest on.
+// What a player can do, run through the example's scene as a user would type it, and the rules
+// of tally and the results steps that play rests on.
 using System;
 using System.IO;
 using UnityEngine;
